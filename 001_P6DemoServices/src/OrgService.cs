@@ -29,7 +29,7 @@ namespace P6Demo.Services
             {
                 org = new Organization();
                 org.SeqNo = 9999;
-                org.OrgType = string.IsNullOrEmpty(parentId) ? OrgType.代表会.ToString() : OrgType.工作委.ToString();
+                org.OrgType = string.IsNullOrEmpty(parentId) ? OrgType.Unit.ToString() : OrgType.Dept.ToString();
                 var parent = _Repo.Find(parentId, false);
                 if (parent != null)
                 {

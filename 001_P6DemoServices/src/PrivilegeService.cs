@@ -33,7 +33,7 @@ namespace P6Demo.Services
             {
                 data = new Privilege();
                 data.SeqNo = 9999;
-                data.PrivilegeTypeEnum = PrivilegeType.Folder;
+                data.PrivilegeTypeEnum = PrivilegeType.Menu;
                 var parent = _Repo.Find(parentId, false);
                 if (parent != null)
                 {

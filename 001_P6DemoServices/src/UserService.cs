@@ -35,7 +35,7 @@ namespace P6Demo.Services
 			if (r == null)
 			{
 				r = new UserInfo();
-				r.AccountStateEnum = AccountState.Using;
+				r.AccountStateEnum = AccountState.Normal;
 				r.SeqNo = 9999;
 				var org = orgRepo.Find(orgId);
 				if (org != null)

@@ -15,7 +15,7 @@ namespace P6Demo.Services
 
             // The stored type is compared against the enum member's name, so the table must hold
             // that exact text.
-            string type = PrivilegeType.菜单权限.ToString();
+            string type = PrivilegeType.Menu.ToString();
             // Ordering by SeqNo gives the order the menu items come back in.
             List<nbPrivilege> list = privilegeRepository.FindAll(p => p.PrivilegeType == type).OrderBy(p => p.SeqNo)
                                                     .Select(p => new nbPrivilege()

@@ -3,7 +3,6 @@ using System.Data.Entity;
 using System.Data.Entity.ModelConfiguration;
 using NBlock.Core.ORM;
 using System.Web;
-using NBlock.Core.Web;
 namespace P6Demo.Models
 {
     #region EnumType

@@ -32,7 +32,7 @@ namespace P6Demo.Models
 			// ORG-AccountState
 			this.Property(t => t.AccountState).HasColumnName("AccountState").HasMaxLength(50).IsRequired();
 			// Ordinary-SeqNo
-			this.Property(t => t.SeqNo).HasColumnName("SeqNo").IsRequired().HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.DatabaseGeneratedOption.None);
+			this.Property(t => t.SeqNo).HasColumnName("SeqNo").IsRequired().HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None);
 			// Ordinary-UpdateDate
 			this.Property(t => t.UpdateDate).HasColumnName("UpdateDate");
 			// Ordinary-UpdateUser

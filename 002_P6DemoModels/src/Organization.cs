@@ -137,7 +137,7 @@ namespace P6Demo.Models
         /// OrgType is stored.
         /// </summary>
         [DisplayAttribute(Name="组织类型")]
-        [System.ComponentModel.DataAnnotations.NotMapped]
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
         public OrgType? OrgTypeEnum
         {
             get

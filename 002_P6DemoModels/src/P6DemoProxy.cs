@@ -56,10 +56,6 @@ namespace P6Demo.Models
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            // Removing this convention stops EF from creating or checking its model-metadata table
-            // in the database.
-            modelBuilder.Conventions.Remove<IncludeMetadataConvention>();
-
             // Custom Mappings
             ModelConfig.ModelCreating(modelBuilder);
         }
@@ -76,6 +72,13 @@ namespace P6Demo.Models
         }
 
 
+    }
+
+    /// <summary>
+    /// Repository of the P6Demo connection, as the services and controllers ask for it.
+    /// </summary>
+    public interface IP6DemoRepository<T> : IRepository<T> where T : class
+    {
     }
 
 }

@@ -1,7 +1,5 @@
 using NBlock;
 using NBlock.Core;
-using NBlock.Core.DAL;
-using NBlock.Core.Data;
 using NBlock.Core.ORM;
 using System.Data.Entity.ModelConfiguration;
 

@@ -1,6 +1,7 @@
 using NBlock.Core.ORM;
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace P6Demo.Models
 {

@@ -29,21 +29,25 @@ namespace P6Demo.Models
         /// <summary>
         /// 角色Id
         /// </summary>
+        [DisplayAttribute(Name="岗位标识")]
         public string RoleId { get; set; }
 
         /// <summary>
         /// 角色标识
         /// </summary>
+        [DisplayAttribute(Name="岗位编号")]
         public string RoleCode { get; set; }
 
 
         /// <summary>
         /// 用户Id
         /// </summary>
+        [DisplayAttribute(Name="用户编号")]
         public string UserId { get; set; }
         /// <summary>
         /// 用户账号
         /// </summary>
+        [DisplayAttribute(Name="用户账号")]
         public string UserCode { get; set; }
         /// <summary>
         /// 创建人

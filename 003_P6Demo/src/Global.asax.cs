@@ -9,6 +9,8 @@ using NBlock.MVCControl.Filters;
 using NBlock.Components.Excel;
 using NBlock.Core.Auth;
 using NBlock.MVCControl;
+using NBlock.Core.Ioc;
+using Ninject;
 
 using P6Demo.Models;
 using P6Demo.Services;
@@ -44,6 +46,18 @@ namespace P6Demo
       AreaRegistration.RegisterAllAreas();
       RegisterGlobalFilters(GlobalFilters.Filters);
       RegisterRoutes(RouteTable.Routes);
+      RegisterDependencies();
+    }
+
+    /// <summary>
+    /// The container: both RegisterService modules, the Excel importer, and MVC's resolver over it.
+    /// </summary>
+    public static IKernel RegisterDependencies()
+    {
+      IKernel kernel = new StandardKernel(new P6Demo.Models.RegisterService(), new P6Demo.Services.RegisterService());
+      DependencyResolver.Current.RegisterService<IExcelImporter, ExcelImporter>(kernel, IocScope.Transient);
+      DependencyResolver.SetResolver(new NinjectDependencyResolver(kernel));
+      return kernel;
     }
   }
 }

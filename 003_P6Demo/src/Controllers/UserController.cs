@@ -147,7 +147,7 @@ namespace P6Demo.Controllers
       var user=  _Repo.Find(Id,false);
       if (user != null)
       {
-        user.AccountStateEnum=AccountState.Lock;
+        user.AccountStateEnum=AccountState.Disabled;
        _Repo.Update(user);
       }
       return Json(AjaxMessage.Successful);
