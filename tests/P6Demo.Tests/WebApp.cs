@@ -149,6 +149,17 @@ namespace P6Demo.Tests
             Assert.True(message["IsSuccess"], (string)message["Msg"]);
         }
 
+        /// <summary>The node with the id in a JsonTreeNode list and its ChildNodes, or null.</summary>
+        public static Dictionary<string, object> Node(object nodes, string id)
+        {
+            foreach (Dictionary<string, object> node in (object[])nodes)
+            {
+                var found = (string)node["id"] == id ? node : Node(node["ChildNodes"], id);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         /// <summary>The grid rows of a list action.</summary>
         public object[] Rows(string path, params string[] fields)
         {
