@@ -78,7 +78,13 @@ namespace P6Demo.Services
 			data.OrgId = data.OrgId ?? string.Empty;
 			data.OrgName = data.OrgName ?? string.Empty;
 
-			if (!string.IsNullOrWhiteSpace(data.Password))
+			// A blank password, or the stored hash itself, keeps the stored one; a typed one is hashed.
+			var stored = userRepo.Find(data.Id, false);
+			if (stored != null && (string.IsNullOrWhiteSpace(data.Password) || data.Password == stored.Password))
+			{
+				data.Password = stored.Password;
+			}
+			else if (!string.IsNullOrWhiteSpace(data.Password))
 			{
 				data.Password = FormsAuthentication.HashPasswordForStoringInConfigFile(data.Password, "md5");
 			}
