@@ -166,7 +166,7 @@ namespace P6Demo.Controllers
             if (role != null)
             {
                 permissionRepository.DeleteAll(p => p.MasterValue == roleId && p.MasterType == "Role");
-                var items = ids.Split(',');
+                var items = (ids ?? string.Empty).Split(',');
                 var privileges = privilegeRepository.FindAll(r => items.Contains(r.Id));
 
                 foreach (var item in privileges)
