@@ -1,6 +1,7 @@
 // Stand-in for the company framework's pinyin helper (NBlock.MVCControl.HZ2PY). The readings of
 // the 6763 Chinese characters of GB2312 come from HZ2PY.txt (one line a syllable: the syllable,
-// a space, its characters), made from the kMandarin readings of the Unicode Han database.
+// a space, its characters), made from the readings in the Unicode Han database: for the first
+// level, the reading by which GB2312 orders the character; for the second level, kMandarin.
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
