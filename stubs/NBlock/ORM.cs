@@ -1,7 +1,6 @@
 // Stand-in for the company framework's data layer (NBlock.Core.ORM, NBlock.Core.ORM.EF): the model
 // markers, the repository contract and its Entity Framework implementation.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
