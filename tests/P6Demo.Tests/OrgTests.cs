@@ -72,7 +72,8 @@ namespace P6Demo.Tests
             Assert.Contains("/Common/OrgUserTree", client.Page("/Common/ChooseUser"));
             var admin = Client.Node(Client.Node(client.Post("/Common/OrgUserTree"), Root)["ChildNodes"], "b0000000-0000-0000-0000-000000000001");
             Assert.True(admin["showcheck"]);
-            Assert.Equal("admin", client.Post("/Common/QueryUser", "keywords", "管理")[0]["UserCode"]);
+            UserTests.AddUser(client, "孙权", "pw");
+            Assert.Equal("admin", Assert.Single(client.Post("/Common/QueryUser", "keywords", "员"))["UserCode"]);
         }
     }
 }
