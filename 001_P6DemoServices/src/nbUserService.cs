@@ -29,8 +29,8 @@ namespace P6Demo.Services
                     UserName = userInfo.UserName,
                     OrgCode = userInfo.OrgId,
                     OrgName = userInfo.OrgName,
-                    UnitCode = org.UnitId,
-                    UnitName = org.UnitName
+                    UnitCode = org != null ? org.UnitId : null,
+                    UnitName = org != null ? org.UnitName : null
                 };
             }
 

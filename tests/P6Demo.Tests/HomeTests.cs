@@ -21,7 +21,12 @@ namespace P6Demo.Tests
             var unknown = client.Post("/Home/Login", "userCode", "nobody", "password", "admin");
             Assert.False(unknown["IsSuccess"]);
             Assert.Equal("用户名不存在!", unknown["Msg"]);
-            Assert.Contains("系统管理员", app.Open().Page("/Home/Index"));
+            var admin = app.Open();
+            Assert.Contains("系统管理员", admin.Page("/Home/Index"));
+            var org = OrgTests.AddOrg(admin, "临时部", "LSB");
+            UserTests.AddUser(admin, "orphan", "pw", org);
+            admin.Ok("/Org/Delete", "Id", org);
+            Assert.Contains("orphan", app.Open("orphan", "pw").Page("/Home/Index"));
         }
 
         [DbFact]
