@@ -38,6 +38,8 @@ namespace P6Demo.Tests
             var id = AddRole("项目经理");
             Assert.Contains(Roles(), r => r["Id"] == id && r["RoleCode"] == "XMJL");
             client.Ok("/Role/Save", "Id", id, "RoleName", "项目主管", "RoleCode", "XMZG");
+            client.Get("/Role/Save?Id=" + id + "&RoleName=" + Uri.EscapeDataString("甲"));
+            client.Get("/Role/Delete?Id=" + id);
             Assert.Contains(Roles(), r => r["Id"] == id && r["RoleName"] == "项目主管");
             var others = new[] { AddRole("甲"), AddRole("乙") };
             client.Ok("/Role/Delete", "Id", id);

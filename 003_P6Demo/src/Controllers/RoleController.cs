@@ -51,6 +51,7 @@ namespace P6Demo.Controllers
             return View(model);
         }
 
+        [HttpPost]
         public JsonResult Save(String Id)
         {
             var model = roleRepository.Find(Id) ?? new Role();
@@ -59,6 +60,7 @@ namespace P6Demo.Controllers
             return Json(AjaxMessage.Successful);
         }
 
+        [HttpPost]
         public JsonResult Delete(String Id)
         {
             roleRepository.Delete(Id);
