@@ -4,8 +4,8 @@ using System.Data.Entity.ModelConfiguration;
 namespace P6Demo.Models
 {
     /// <summary>
-    /// Maps DataPrivilege to NB_DataPrivilege, where every column is fixed-length with at most 10
-    /// characters.
+    /// Maps DataPrivilege to NB_DataPrivilege: the key holds a GUID string and the rule a SQL
+    /// filter expression; the other columns are fixed-length with at most 10 characters.
     /// </summary>
     internal class NB_DataPrivilege_Mapping : EntityTypeConfiguration<DataPrivilege>
     {
@@ -13,9 +13,8 @@ namespace P6Demo.Models
         {
             this.HasKey(t => t.Id);
             this.ToTable("NB_DataPrivilege");
-            // The key is fixed-length 10, so a 36-character GUID string cannot fit in this column.
             this.Property(t => t.Id).HasColumnName("Id").IsRequired()
-            .IsFixedLength().HasMaxLength(10);
+            .HasMaxLength(50);
 
             this.Property(t => t.Master)
                 .HasColumnName("Master")
@@ -37,12 +36,9 @@ namespace P6Demo.Models
                 .IsFixedLength()
                 .HasMaxLength(10);
 
-            // RuleExpression is also capped at 10 fixed characters, and shorter values are padded
-            // by the database.
             this.Property(t => t.RuleExpression)
                .HasColumnName("RuleExpression")
-               .IsFixedLength()
-               .HasMaxLength(10);
+               .HasMaxLength(2000);
 
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using P6Demo.Models;
 using Xunit;
 
 namespace P6Demo.Tests
@@ -45,6 +46,27 @@ namespace P6Demo.Tests
             client.Ok("/Privilege/Delete", "Id", ids[0]);
             client.Ok("/Privilege/DeleteAll", "Ids", ids[1] + "," + ids[2]);
             Assert.All(ids, id => Assert.Null(Client.Node(client.Post("/Privilege/Tree"), id)));
+        }
+    }
+
+    [Collection("kernel")]
+    public class DataPrivilegeTests
+    {
+        private readonly Kernel kernel;
+
+        public DataPrivilegeTests(Kernel kernel)
+        {
+            this.kernel = kernel;
+        }
+
+        [DbFact]
+        public void ARuleIsSavedWithItsGuidKeyAndWholeFilterExpression()
+        {
+            var rules = kernel.Get<IP6DemoRepository<DataPrivilege>>();
+            var rule = new DataPrivilege { Master = "Role", RuleExpression = "OrgId = 'a0000000-0000-0000-0000-000000000001'" };
+            rules.Insert(rule);
+            rules.Commit();
+            Assert.Equal(rule.RuleExpression, rules.Find(rule.Id).RuleExpression);
         }
     }
 }
