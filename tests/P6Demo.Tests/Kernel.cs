@@ -23,7 +23,7 @@ namespace P6Demo.Tests
         public Kernel()
         {
             Directory.CreateDirectory(dir);
-            var sqlite = Process.Start(new ProcessStartInfo("bash", "-c \"sqlite3 '" + dir + "/P6Demo.db' < '" + WebApp.Repo + "/002_P6DemoModels/P6Demo.sql'\"") { UseShellExecute = false });
+            var sqlite = Process.Start(new ProcessStartInfo("bash", "-c \"sqlite3 '" + dir + "/P6Demo.db' < '" + WebApp.Repo + "/P6Demo.Models/P6Demo.sql'\"") { UseShellExecute = false });
             sqlite.WaitForExit();
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);
             MvcApplication.RegisterDependencies();

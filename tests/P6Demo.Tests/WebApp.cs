@@ -28,7 +28,7 @@ namespace P6Demo.Tests
     }
 
     /// <summary>
-    /// The application started by start.sh on a free loopback port, serving a copy of 003_P6Demo
+    /// The application started by start.sh on a free loopback port, serving a copy of P6Demo
     /// with a fresh database made from the SQL file.
     /// </summary>
     public class WebApp : IDisposable
@@ -41,7 +41,7 @@ namespace P6Demo.Tests
         public WebApp()
         {
             if (RuntimeInformation.OSArchitecture != Architecture.X64) return;
-            Copy(Path.Combine(Repo, "003_P6Demo"), root);
+            Copy(Path.Combine(Repo, "P6Demo"), root);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;

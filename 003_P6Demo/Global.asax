@@ -1,1 +1,0 @@
-<%@ Application Codebehind="src/Global.asax.cs" Inherits="P6Demo.MvcApplication" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="P6Demo.MvcApplication" Language="C#" %>
