@@ -35,8 +35,8 @@ namespace P6Demo.Services
                 }
                 else
                 {
-                    IP6DemoRepository<EnumItem> typeRepository = DependencyResolver.Current.GetService<IP6DemoRepository<EnumItem>>();
-                    items = typeRepository.FindAll(item => item.TypeCode == enumKey).OrderBy(t => t.SeqNo).Select(item => new SelectListItem()
+                    IP6DemoRepository<EnumItem> itemRepository = DependencyResolver.Current.GetService<IP6DemoRepository<EnumItem>>();
+                    items = itemRepository.FindAll(item => item.TypeCode == enumKey).OrderBy(t => t.SeqNo).Select(item => new SelectListItem()
                     {
                         Text = item.EnumName,
                         Value = item.EnumCode

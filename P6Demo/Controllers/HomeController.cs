@@ -28,10 +28,10 @@ namespace P6Demo.Controllers
         [HttpPost]
         public JsonResult Login(string userCode, string password)
         {
-            var userName = userService.ValidUser(userCode, password);
-            if (!string.IsNullOrEmpty(userName))
+            var userId = userService.ValidUser(userCode, password);
+            if (!string.IsNullOrEmpty(userId))
             {
-                FormsAuthentication.SetAuthCookie(userName,false);
+                FormsAuthentication.SetAuthCookie(userId,false);
                 return Json(AjaxMessage.Successful);
             }
             return Json(new AjaxMessage() { IsSuccess = false, Msg = "用户名或密码是否记错了，好好想想！" });

@@ -99,8 +99,8 @@ namespace P6Demo.Controllers
 
     public JsonResult ValidOrgCode(string Id, string OrgCode)
     {
-      bool isValidName = _OrgService.IsValidCode(Id, OrgCode);
-      return Json(isValidName, JsonRequestBehavior.AllowGet);
+      bool isValidCode = _OrgService.IsValidCode(Id, OrgCode);
+      return Json(isValidCode, JsonRequestBehavior.AllowGet);
     }
     
     /// <summary>

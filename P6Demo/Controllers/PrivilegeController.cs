@@ -50,8 +50,8 @@ namespace P6Demo.Controllers
         [HttpPost]
         public JsonResult DeleteAll(string Ids)
         {
-            var Key = Ids.Split(',');
-            privilegeRepository.DeleteAll(d => Key.Contains(d.Id));
+            var items = Ids.Split(',');
+            privilegeRepository.DeleteAll(d => items.Contains(d.Id));
             return Json(AjaxMessage.Successful);
         }
 

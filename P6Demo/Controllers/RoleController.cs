@@ -191,9 +191,9 @@ namespace P6Demo.Controllers
         [HttpPost]
         public JsonResult GetRolePrivileges(String roleId, String Id)
         {
-            var privileges = permissionRepository.FindAll(p => p.MasterValue == roleId && p.MasterType == "Role").ToList();
-            var privileges1 = privilegeService.GetPrivilegesByParentId(Id);
-            var data = privilegeService.GetSubPrivilegeTree(Id, privileges1, privileges);
+            var permissions = permissionRepository.FindAll(p => p.MasterValue == roleId && p.MasterType == "Role").ToList();
+            var privileges = privilegeService.GetPrivilegesByParentId(Id);
+            var data = privilegeService.GetSubPrivilegeTree(Id, privileges, permissions);
 
             return Json(data);
         }

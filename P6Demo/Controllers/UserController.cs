@@ -117,8 +117,8 @@ namespace P6Demo.Controllers
 
     public JsonResult ValidUserCode(string Id, string UserCode)
     {
-      var isValidName = _UserService.IsValidCode(Id, UserCode);
-      return Json(isValidName, JsonRequestBehavior.AllowGet);
+      var isValidCode = _UserService.IsValidCode(Id, UserCode);
+      return Json(isValidCode, JsonRequestBehavior.AllowGet);
     }
 
     /// <summary>
