@@ -37,15 +37,15 @@ namespace P6Demo.Models
 			// Ordinary-Remark
 			this.Property(t => t.Remark).HasColumnName("Remark").HasMaxLength(2000).IsOptional();
 			// Ordinary-CreateUserId
-			this.Property(t => t.CreateUserId).HasColumnName("CreateUserId").HasMaxLength(50).IsRequired().HasMaxLength(50);
+			this.Property(t => t.CreateUserId).HasColumnName("CreateUserId").HasMaxLength(50).IsRequired();
 			// Ordinary-CreateUser
-			this.Property(t => t.CreateUser).HasColumnName("CreateUser").HasMaxLength(100).IsRequired().HasMaxLength(100);
+			this.Property(t => t.CreateUser).HasColumnName("CreateUser").HasMaxLength(100).IsRequired();
 			// Ordinary-CreateDate
 			this.Property(t => t.CreateDate).HasColumnName("CreateDate");
 			// Ordinary-UpdateUserId
-			this.Property(t => t.UpdateUserId).HasColumnName("UpdateUserId").HasMaxLength(50).IsRequired().HasMaxLength(50);
+			this.Property(t => t.UpdateUserId).HasColumnName("UpdateUserId").HasMaxLength(50).IsRequired();
 			// Ordinary-UpdateUser
-			this.Property(t => t.UpdateUser).HasColumnName("UpdateUser").HasMaxLength(100).IsRequired().HasMaxLength(100);
+			this.Property(t => t.UpdateUser).HasColumnName("UpdateUser").HasMaxLength(100).IsRequired();
 			// Ordinary-UpdateDate
 			this.Property(t => t.UpdateDate).HasColumnName("UpdateDate");
 		}

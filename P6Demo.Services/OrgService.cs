@@ -64,7 +64,7 @@ namespace P6Demo.Services
                 node.id = item.Id;
                 node.text = item.OrgName;
                 node.value = item.OrgCode;
-                node.isexpand = item.FullPath.Split(".".ToCharArray()).Length <= 1 ? true : false;
+                node.isexpand = item.FullPath.Split(".".ToCharArray()).Length <= 1;
                 node.showcheck = false;
                 node.complete = true;
                 node.ChildNodes = GetSubOrgTree(item.Id, orgs);
@@ -100,7 +100,7 @@ namespace P6Demo.Services
                 node.id = item.Id;
                 node.text = item.OrgName;
                 node.value = item.OrgCode;
-                node.isexpand = item.FullPath.Split(".".ToCharArray()).Length <= 1 ? true : false;
+                node.isexpand = item.FullPath.Split(".".ToCharArray()).Length <= 1;
                 node.showcheck = false;
                 node.complete = true;
                 node.ChildNodes = GetSubOrgAndUserTree(item.Id, orgs, users);

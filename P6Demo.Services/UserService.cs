@@ -18,7 +18,6 @@ namespace P6Demo.Services
 		///<param name="userRepo">类型：P6Demo.Models.IP6DemoRepository&lt;UserInfo&gt;.  </param>
 		///<param name="orgRepo">类型：P6Demo.Models.IP6DemoRepository&lt;Organization&gt;.  </param>
 		public UserService(IP6DemoRepository<UserInfo> userRepo, IP6DemoRepository<Organization> orgRepo)
-			: base()
 		{
 			this.userRepo = userRepo;
 			this.orgRepo = orgRepo;

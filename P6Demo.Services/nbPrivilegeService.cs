@@ -27,8 +27,7 @@ namespace P6Demo.Services
                                                         ParentCode = p.ParentCode,
                                                         Url = p.Url
                                                     }).ToList();
-            // The "as" cast yields a null entry for any element that is not an IPrivilege.
-            return list.Select(p => p as IPrivilege).ToList();
+            return list.ToList<IPrivilege>();
         }
     }
 }

@@ -79,7 +79,7 @@ namespace P6Demo.Controllers
                     node.id = item.Code;
                     node.text = item.Name;
                     node.value = GetHttpPath(item.Url);
-                    node.isexpand = list.Count >5?false:true;
+                    node.isexpand = list.Count <= 5;
                     node.showcheck = false;
                     node.complete = true;
                     node.ChildNodes = BuildSubTreeNode(menus, item.Id);
